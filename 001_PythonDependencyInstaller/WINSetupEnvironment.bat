@@ -1,0 +1,2 @@
+@echo off
+python -m pip install -r "##FOLDERPATH##\requirements.txt"
