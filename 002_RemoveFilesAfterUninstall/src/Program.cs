@@ -79,7 +79,16 @@ namespace RemoveFilesAfterUninstall
                     // case-insensitively, so it is kept while it is still running.
                     if (Path.GetFileName(filePath).ToLower() != $"{Assembly.GetExecutingAssembly().GetName().Name}.exe".ToLower())
                     {
-                        File.Delete(filePath);
+                        // Each file is deleted inside its own try, as each folder is, so one locked
+                        // file is reported and the rest are still removed.
+                        try
+                        {
+                            File.Delete(filePath);
+                        }
+                        catch (Exception ex)
+                        {
+                            Console.WriteLine($"Error deleting file '{filePath}': {ex.Message}");
+                        }
                     }
                 }
             }
