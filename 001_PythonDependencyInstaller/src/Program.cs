@@ -10,13 +10,13 @@ namespace PythonDependencyInstaller
         {
             //get folder path
             string fullPathToExe = Process.GetCurrentProcess().MainModule.FileName;
-            string folderName = Directory.GetParent(fullPathToExe).FullName;
+            string folderPath = Directory.GetParent(fullPathToExe).FullName;
             
             //replace folder in batch script
             string batchFileName = "WINSetupEnvironment.bat";
-            string batchFilePath = Path.Combine(folderName, batchFileName);
+            string batchFilePath = Path.Combine(folderPath, batchFileName);
             string fileContent = File.ReadAllText(batchFilePath);
-            fileContent = fileContent.Replace("##FOLDERPATH##", folderName);
+            fileContent = fileContent.Replace("##FOLDERPATH##", folderPath);
             File.WriteAllText(batchFilePath, fileContent);
 
             Process process = new Process
