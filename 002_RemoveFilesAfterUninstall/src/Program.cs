@@ -41,17 +41,15 @@ namespace RemoveFilesAfterUninstall
                 // Delete each subdirectory
                 foreach (string subdirectory in subdirectories)
                 {
-                    string folderPath = subdirectory;
-
                     // A subfolder can vanish between listing and deletion, so it is checked again
                     // before deleting.
-                    if (Directory.Exists(folderPath))
+                    if (Directory.Exists(subdirectory))
                     {
                         try
                         {
                             // Each folder is deleted inside its own try, so one locked folder is
                             // reported and the rest are still attempted.
-                            Directory.Delete(folderPath, recursive: true);
+                            Directory.Delete(subdirectory, recursive: true);
                             Console.WriteLine($"Folder '{subdirectory}' deleted successfully.");
                         }
                         catch (Exception ex)
